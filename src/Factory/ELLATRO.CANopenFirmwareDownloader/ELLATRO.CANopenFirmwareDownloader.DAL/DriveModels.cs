@@ -20,7 +20,7 @@ namespace ELLATRO.CANopenFirmwareDownloader.DAL
         /// </summary>
         public DriveModels()
         {
-            m_AccessLib = new AccessHelper((string)ConfigurationManager.AppSettings["Database"]);
+            m_AccessLib = new AccessHelper(ConfigurationManager.AppSettings["Database"]);
         }
 
         /// <summary>
