@@ -7,25 +7,6 @@ using System.Text.RegularExpressions;
 namespace System.Data.OleDb
 {
     /// <summary>
-    /// OLE DB 命令
-    /// </summary>
-    public class OleDbCommand
-    {
-        /// <summary>
-        /// 构造函数
-        /// </summary>
-        public OleDbCommand(string cmdText)
-        {
-            CommandText = cmdText;
-        }
-
-        /// <summary>
-        /// SQL 语句
-        /// </summary>
-        public string CommandText { get; set; }
-    }
-
-    /// <summary>
     /// OLE DB 数据适配器
     /// </summary>
     public class OleDbDataAdapter

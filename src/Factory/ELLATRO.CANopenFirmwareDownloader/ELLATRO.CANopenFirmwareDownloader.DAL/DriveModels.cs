@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Configuration;
-using System.Data.OleDb;
 
 using ELLATRO.DatabaseLib;
 using ELLATRO.CANopenFirmwareDownloader.Model;
@@ -62,8 +61,6 @@ namespace ELLATRO.CANopenFirmwareDownloader.DAL
             try
             {
                 string strError = string.Empty;
-
-                OleDbCommand cmd = new OleDbCommand(strSql);
 
                 DataSet ds = m_AccessLib.GetDataSet(strSql, ref strError);
 
