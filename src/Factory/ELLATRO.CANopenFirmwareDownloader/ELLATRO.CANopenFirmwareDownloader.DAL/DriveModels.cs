@@ -154,8 +154,7 @@ namespace ELLATRO.CANopenFirmwareDownloader.DAL
         /// </summary>
         public DataTable GetTopDriveModelsList(string companyFlag)
         {
-            string strSql = string.Empty;
-            strSql = string.Format("Select * From [DriveModels] Where ([CompanyFlag_CD] = 'C' Or [CompanyFlag_CD] = '{0}')", EscapeSql(companyFlag));
+            string strSql = string.Format("Select * From [DriveModels] Where ([CompanyFlag_CD] = 'C' Or [CompanyFlag_CD] = '{0}')", EscapeSql(companyFlag));
 
             strSql += " ORDER BY [PartNumber_TX]";
 
